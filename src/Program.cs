@@ -24,7 +24,8 @@ namespace BaiduTools
             var browser = new ScrapingBrowser();
             var html = browser.DownloadString(uri);
 
-            var htmlDocument = new HtmlDocument();
+            // SelectNodes then gives an empty collection, not null, where nothing matches.
+            var htmlDocument = new HtmlDocument { OptionEmptyCollection = true };
             htmlDocument.LoadHtml(html);
 
             var table = htmlDocument.DocumentNode;
@@ -33,7 +34,7 @@ namespace BaiduTools
 
             foreach (var dataNode in dataNodes)
             {
-                var data = (from HtmlNode table1 in dataNode.SelectNodes("//table")
+                var data = (from HtmlNode table1 in dataNode.SelectNodes(".//table")
                             from HtmlNode row in table1.SelectNodes("tr")
                             from HtmlNode cell in row.SelectNodes("th|td")
                             select new

@@ -24,8 +24,10 @@ class Handler(BaseHTTPRequestHandler):
         cells = lambda tag, row: "".join("<%s>%s</%s>" % (tag, html.escape(c), tag) for c in row)
         table = "<tr>%s</tr>" % cells("th", HEADER)
         table += "".join("<tr>%s</tr>" % cells("td", [str(n)] + row) for n, row in enumerate(found, 1))
-        body = ('<html><head><meta charset="utf-8"></head><body><div class="box_05">'
-                "<table>%s</table></div></body></html>" % table).encode("utf-8")
+        # Beside the keyword box, a box_05 block with no table and a table outside the boxes.
+        body = ('<html><head><meta charset="utf-8"></head><body><div class="box_05">%s</div>'
+                '<div class="box_05"><table>%s</table></div><table><tr><td>%s</td></tr></table>'
+                "</body></html>" % (html.escape(keyword), table, len(found))).encode("utf-8")
         self.send_response(200)
         self.send_header("Content-Type", "text/html; charset=utf-8")
         self.send_header("Content-Length", str(len(body)))
