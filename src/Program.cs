@@ -28,18 +28,16 @@ namespace BaiduTools
             var htmlDocument = new HtmlDocument { OptionEmptyCollection = true };
             htmlDocument.LoadHtml(html);
 
-            var table = htmlDocument.DocumentNode;
-
-            var dataNodes = table.CssSelect("div.box_05");
+            var dataNodes = htmlDocument.DocumentNode.CssSelect("div.box_05");
 
             foreach (var dataNode in dataNodes)
             {
-                var data = (from HtmlNode table1 in dataNode.SelectNodes(".//table")
-                            from HtmlNode row in table1.SelectNodes("tr")
-                            from HtmlNode cell in row.SelectNodes("th|td")
+                var data = (from table in dataNode.SelectNodes(".//table")
+                            from row in table.SelectNodes("tr")
+                            from cell in row.SelectNodes("th|td")
                             select new
                             {
-                                Table = table1.Id,
+                                Table = table.Id,
                                 CellText = cell.InnerText,
                                 RowHtml = row.InnerHtml
                             });
