@@ -51,10 +51,10 @@ namespace BaiduTools
                 int offset=7;
                 // Integer division gives the number of whole groups; for example, 50 cells give 7
                 // groups and 1 leftover cell.
-                int wm=dataList.Count/offset;
+                int groupCount=dataList.Count/offset;
 
                 // Starting at 1 skips the first group of seven cells, which holds the header row.
-                for (int j = 1; j < wm; j++)
+                for (int j = 1; j < groupCount; j++)
                 {
 
                     // With 50 cells, j runs from 1 to 6, so groups begin at cells 7, 14, …, 42.
